@@ -50,6 +50,7 @@ namespace LanvoRix
             // scale.
             previousPixelHeight = -1f;
             UpdateScale();
+            InvokeRepeating("UpdateScale", ResizeCheckInterval, ResizeCheckInterval);
         }
 
         /// <summary>
