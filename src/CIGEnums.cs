@@ -1,0 +1,4 @@
+public static class CIGEnums
+{
+	public enum Language { English, Dutch }
+}

@@ -1,0 +1,6 @@
+public class CurrencyExchangeOfficePopupView : StateView
+{
+	public CIGCurrencyExchangeOffice.ExchangeDeal[] Deals;
+
+	public void DisplayDeals(CIGCurrencyExchangeOffice.ExchangeDeal[] deals) => Deals = deals;
+}

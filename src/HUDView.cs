@@ -1,0 +1,4 @@
+public class HUDView : StateView
+{
+	public string Text;
+}

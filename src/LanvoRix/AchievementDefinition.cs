@@ -1,0 +1,8 @@
+namespace LanvoRix
+{
+	public class AchievementDefinition
+	{
+		public string Title;
+		public bool Active;
+	}
+}

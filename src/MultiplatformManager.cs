@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MultiplatformManager : MonoBehaviour
+{
+	public NativeBindings NativeBindings = new NativeBindings();
+}

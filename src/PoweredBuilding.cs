@@ -1,0 +1,6 @@
+public class PoweredBuilding : CIGBuilding
+{
+	public bool HasPower;
+
+	public override bool Activated => base.Activated && HasPower;
+}

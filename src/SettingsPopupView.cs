@@ -1,0 +1,4 @@
+public class SettingsPopupView : StateView
+{
+	public string Text;
+}
