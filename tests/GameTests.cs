@@ -7,12 +7,12 @@ using Xunit;
 // The tests share the engine's static scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
 	private readonly PopupManager popups;
 	private readonly StateMachine machine;
 
-	public JobTests()
+	public GameTests()
 	{
 		CIGSettings.Instance.Language = CIGEnums.Language.English;
 		Scene.Load();
